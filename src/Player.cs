@@ -1,0 +1,94 @@
+using UnityEngine;
+
+/// <summary>
+/// Save state. Gallery indexes 0 to 8, incubator times in DateTime ticks.
+/// </summary>
+public class Player : MonoBehaviour
+{
+    public int coin;
+    public int level;
+    public bool tutorial;
+    public bool[] galleryItems = new bool[9];
+    public ulong lastIncubator01;
+    public ulong lastIncubator02;
+    
+    public void ResetGallery() {
+        for (int i = 0; i < 9; i++) {
+            galleryItems[i] = false;
+        }
+    }
+
+    /// <summary>
+    /// item is 1-based; 0 or above 9 throws.
+    /// </summary>
+    public void UnlockGalleryItem(int item) {
+        item--;
+        galleryItems[item] = true;
+    }
+
+    public void ChangeTutorial(bool change) {
+        this.tutorial = change;
+    }
+
+    public void ChangeCoinCount(int amount) {
+        this.coin = this.coin + amount;
+    }
+
+    public void ChangeLevelCount(int newLevel) {
+        level = 0; //zera
+        level = newLevel;
+    }
+
+    public void ChangeIncubatorTimer(ulong newTimer, int incubatorSlot) {
+        if (incubatorSlot == 1) {
+            lastIncubator01 = 0;
+            lastIncubator01 = newTimer;
+        }
+        else if(incubatorSlot == 2) {
+            lastIncubator02 = 0;
+            lastIncubator02 = newTimer;
+        }
+    }
+
+    public bool checkIncubatorFreeSlot(int incubatorSlot) {
+        if (incubatorSlot == 1) {
+            // 300000 ticks is 30 ms. The float cast rounds large tick counts to about 24 bits of
+            // precision, so the comparison is coarse.
+            if ((((float)lastIncubator01) + 300000) <= System.DateTime.Now.Ticks) {
+                return true;
+            }
+            else {
+                return false;
+            }
+        }
+        else if(incubatorSlot == 2) {
+            if (((float)lastIncubator02 + 300000) <= System.DateTime.Now.Ticks) {
+                return true;
+            }
+            else {
+                return false;
+            }
+        }
+        else return false;
+    }
+
+    public void SavePlayer() {
+        SaveSystem.SavePlayer(this);
+    }
+
+    /// <summary>
+    /// Takes every field from the loaded data; that data must hold at least 9 gallery flags.
+    /// </summary>
+    public void LoadPlayer() {
+        PlayerData data = SaveSystem.LoadPlayer();
+        coin = data.coin;
+        level = data.level;
+        tutorial = data.tutorial;
+        lastIncubator01 = data.lastIncubator01;
+        lastIncubator02 = data.lastIncubator02;
+
+        for (int i = 0; i < 9; i++) {
+            galleryItems[i] = data.galleryItems[i];
+        }
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// State behaviour with no code.
+/// </summary>
+public class playerMoving : StateMachineBehaviour
+{
+}
