@@ -77,10 +77,12 @@ public class Player : MonoBehaviour
     }
 
     /// <summary>
-    /// Takes every field from the loaded data; that data must hold at least 9 gallery flags.
+    /// Takes every field from the loaded data; that data must hold at least 9 gallery flags. With
+    /// no data (no save file yet, or one that can't be read) the Player keeps its values.
     /// </summary>
     public void LoadPlayer() {
         PlayerData data = SaveSystem.LoadPlayer();
+        if (data == null) return;
         coin = data.coin;
         level = data.level;
         tutorial = data.tutorial;
