@@ -32,7 +32,7 @@ public class Special : MonoBehaviour
 
             GetComponent<BoxCollider2D>().enabled = false;
 
-            if(save.level < SceneManager.GetActiveScene().buildIndex) {
+            if(save.level < SceneManager.GetActiveScene().buildIndex -2) {
                 int tmp = SceneManager.GetActiveScene().buildIndex -2 ;
                 save.ChangeLevelCount(tmp);
                 save.SavePlayer();
