@@ -26,7 +26,7 @@ public abstract class EngineTest : IDisposable
 
     protected static void Load(int buildIndex) => SceneManager.LoadScene(buildIndex);
 
-    protected static T Make<T>(string tag = "Untagged") where T : Component, new() =>
+    internal static T Make<T>(string tag = "Untagged") where T : Component, new() =>
         new GameObject(typeof(T).Name) { tag = tag }.AddComponent<T>();
 
     // Frames of a tenth of a second.

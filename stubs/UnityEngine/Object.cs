@@ -95,6 +95,8 @@ namespace UnityEngine
             return default;
         }
 
+        public static GameObject Find(string name) => live.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
+
         public static GameObject FindWithTag(string tag) =>
             live.FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
 
