@@ -52,9 +52,8 @@ public class Player : MonoBehaviour
 
     public bool checkIncubatorFreeSlot(int incubatorSlot) {
         if (incubatorSlot == 1) {
-            // 300000 ticks is 30 ms. The float cast rounds large tick counts to about 24 bits of
-            // precision, so the comparison is coarse.
-            if ((((float)lastIncubator01) + 300000) <= System.DateTime.Now.Ticks) {
+            // A slot is free 300000 ms (5 minutes, as TimeCountingSystem counts) after its start.
+            if ((lastIncubator01 + 300000 * (ulong)System.TimeSpan.TicksPerMillisecond) <= (ulong)System.DateTime.Now.Ticks) {
                 return true;
             }
             else {
@@ -62,7 +61,7 @@ public class Player : MonoBehaviour
             }
         }
         else if(incubatorSlot == 2) {
-            if (((float)lastIncubator02 + 300000) <= System.DateTime.Now.Ticks) {
+            if ((lastIncubator02 + 300000 * (ulong)System.TimeSpan.TicksPerMillisecond) <= (ulong)System.DateTime.Now.Ticks) {
                 return true;
             }
             else {

@@ -29,6 +29,7 @@ public class Special : MonoBehaviour
 
             FindObjectOfType<AudioManager>().Play("Clap");
             item.isTaken = true;
+            incubator.isHatching = true;
 
             GetComponent<BoxCollider2D>().enabled = false;
 

@@ -90,6 +90,7 @@ public class TimeCountingSystem : MonoBehaviour
     public void incubatorTrigger(int slot){
         ulong tmp = (ulong)DateTime.Now.Ticks;
         player.ChangeIncubatorTimer(tmp, slot);
+        player.SavePlayer();
         if(slot == 1) {
             lastIncubatorOpen01 = tmp;
             incubatorButton01.interactable = false;
