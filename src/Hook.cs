@@ -59,12 +59,19 @@ public class Hook : MonoBehaviour
             playerGO.ReplacePlayerMovableHook(movableHook);
             isHookedIn = false;
         }
+
+        // Once the character is put back on the fixed hook, used hooks catch again.
+        if (playerGO.movingHook)
+        {
+            HookReset();
+        }
     }
 
     private void OnMouseDown()
     {
         isPressed = true;
         playerRB.isKinematic = true;
+        playerGO.movingHook = false;
         anim.SetBool("isClicked", true);
         isHookedIn = false;
         GetComponent<SpringJoint2D>().enabled = true;
@@ -81,7 +88,7 @@ public class Hook : MonoBehaviour
 
     /// <summary>
     /// After release the hook is greyed and its collider off, so it cannot catch the player again
-    /// until HookReset.
+    /// until HookReset, once the player is put back on the fixed hook.
     /// </summary>
     IEnumerator Release()
     {
