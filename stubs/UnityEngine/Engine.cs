@@ -79,12 +79,8 @@ namespace UnityEngine
         internal double resumeAt;
     }
 
-    public class YieldInstruction
-    {
-    }
-
     // Counts game time, so a paused game waits.
-    public class WaitForSeconds : YieldInstruction
+    public class WaitForSeconds
     {
         internal readonly float seconds;
         public WaitForSeconds(float seconds) => this.seconds = seconds;
