@@ -50,7 +50,7 @@ namespace UnityEngine
 
     public struct Quaternion
     {
-        public float x, y, z, w;
+        public float w;
         public static readonly Quaternion identity = new Quaternion { w = 1f };
     }
 
