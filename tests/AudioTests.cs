@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 4: music.
+// Music.
 public class AudioTests : EngineTest
 {
     static AudioManager Audio()

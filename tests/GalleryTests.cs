@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 14: gallery.
+// Gallery.
 public class GalleryTests : EngineTest
 {
     [Fact]

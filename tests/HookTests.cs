@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 8: movable hook.
+// Movable hook.
 public class HookTests : EngineTest
 {
     [Fact]

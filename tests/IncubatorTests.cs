@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 13: incubators.
+// Incubators.
 public class IncubatorTests : EngineTest
 {
     [Fact]

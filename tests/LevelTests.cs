@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Jobs 10, 12 and 15: coins, reward draw and skipping a level.
+// Coins, reward draw and skipping a level.
 public class LevelTests : EngineTest
 {
     [Fact]

@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 2: main menu, with job 1's missing and unreadable save file.
+// Main menu, with a missing and an unreadable save file.
 public class MainMenuTests : EngineTest
 {
     // The main menu as its scene wires it; the Player holds the scene's own values.

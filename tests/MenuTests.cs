@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 5, 6, 16, 17 and 22: world menu, locked levels, tutorial, settings and quit.
+// World menu, locked levels, tutorial, settings and quit.
 public class MenuTests : EngineTest
 {
     static Button Labelled(string label)

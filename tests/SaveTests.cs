@@ -1,7 +1,7 @@
 using System.IO;
 using Xunit;
 
-// Job 1: save and load progress.
+// Save and load progress.
 public class SaveTests : EngineTest
 {
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Job 3: scene changes.
+// Scene changes.
 public class SceneChangeTests : EngineTest
 {
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Jobs 18 to 21: pause, curtain, scrolling background and the tick event.
+// Pause, curtain, scrolling background and the tick event.
 public class ScreenTests : EngineTest
 {
     [Fact]

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Jobs 7 and 9: slingshot, rope and aim lines.
+// Slingshot, rope and aim lines.
 public class SlingshotTests : EngineTest
 {
     [Fact]

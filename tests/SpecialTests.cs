@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-// Job 11: level end.
+// Level end.
 public class SpecialTests : EngineTest
 {
     [Fact]
