@@ -46,7 +46,7 @@ public class TimeCountingSystem : MonoBehaviour
                 ulong diff = (ulong)DateTime.Now.Ticks - lastIncubatorOpen01;
                 ulong m = diff / TimeSpan.TicksPerMillisecond;
     
-                float secondsLeft = (float)(msToWait - m) / 1000.0f;                                
+                float secondsLeft = (msToWait - m) / 1000.0f;                                
 
 
                 string r = "";
@@ -70,7 +70,7 @@ public class TimeCountingSystem : MonoBehaviour
                 ulong diff = (ulong)DateTime.Now.Ticks - lastIncubatorOpen02;
                 ulong m = diff / TimeSpan.TicksPerMillisecond;
     
-                float secondsLeft = (float)(msToWait - m) / 1000.0f;                                
+                float secondsLeft = (msToWait - m) / 1000.0f;                                
 
 
                 string r = "";
@@ -105,7 +105,7 @@ public class TimeCountingSystem : MonoBehaviour
         ulong diff = (ulong)DateTime.Now.Ticks - lastChestOpen;
         ulong m = diff / TimeSpan.TicksPerMillisecond;
     
-        float secondsLeft = (float)(msToWait - m) / 1000.0f;  
+        float secondsLeft = (msToWait - m) / 1000.0f;  
 
        if(secondsLeft < 0) {
             chestTimer.text = "Pronto!";
