@@ -37,15 +37,14 @@ public class GaleriaScript : MonoBehaviour
 
     private void changeButtonColor(Image image)
     {
-        Image img = image;
         if(enable)
         {
-            img.color = new Color(255f,255f,255f);
+            image.color = new Color(255f,255f,255f);
             enable = !enable;
         }
         else
         {
-            img.color = new Color(0f, 0f, 0f);
+            image.color = new Color(0f, 0f, 0f);
             enable = !enable;
         }
     }

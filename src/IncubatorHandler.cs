@@ -29,7 +29,7 @@ public class IncubatorHandler : MonoBehaviour
     {
         if (isHatching) {
             // Only the constructor's side effects matter; the object is not kept.
-            Incubating incubate = new Incubating(player, timeCounting, incubatorCoinButton01, incubatorCoinButton02,
+            new Incubating(player, timeCounting, incubatorCoinButton01, incubatorCoinButton02,
                 incubatorSpecial01, incubatorSpecial02, itemStandUp, itemPacMan, itemTetris);
             isHatching = false;
         }

@@ -35,17 +35,14 @@ public class Player : MonoBehaviour
     }
 
     public void ChangeLevelCount(int newLevel) {
-        level = 0; //zera
         level = newLevel;
     }
 
     public void ChangeIncubatorTimer(ulong newTimer, int incubatorSlot) {
         if (incubatorSlot == 1) {
-            lastIncubator01 = 0;
             lastIncubator01 = newTimer;
         }
         else if(incubatorSlot == 2) {
-            lastIncubator02 = 0;
             lastIncubator02 = newTimer;
         }
     }

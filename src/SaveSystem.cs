@@ -18,9 +18,7 @@ public static class SaveSystem
         string path = Application.persistentDataPath + "/player.piu";
         if(File.Exists(path)){
             try {
-                PlayerData data = JsonUtility.FromJson<PlayerData>(File.ReadAllText(path));
-
-                return data;
+                return JsonUtility.FromJson<PlayerData>(File.ReadAllText(path));
             } catch (ArgumentException) {
                 Debug.LogError("Save file could not be read in " + path);
                 return null;

@@ -34,8 +34,7 @@ public class Special : MonoBehaviour
             GetComponent<BoxCollider2D>().enabled = false;
 
             if(save.level < SceneManager.GetActiveScene().buildIndex -2) {
-                int tmp = SceneManager.GetActiveScene().buildIndex -2 ;
-                save.ChangeLevelCount(tmp);
+                save.ChangeLevelCount(SceneManager.GetActiveScene().buildIndex -2);
                 save.SavePlayer();
                 Debug.Log("Level: " + save.level);
             }
