@@ -169,10 +169,10 @@ public class Ball : MonoBehaviour
     /// Like ReplacePlayer, but attaches to the given movable hook and leaves the joint and line as
     /// they are.
     /// </summary>
-    public void ReplacePlayerMovableHook(Rigidbody2D hooker)
+    public void ReplacePlayerMovableHook(Rigidbody2D movableHook)
     {
         rb.Sleep();
-        transform.position = hooker.position;
+        transform.position = movableHook.position;
         transform.rotation = Quaternion.identity;
         rb.isKinematic = true;
         this.enabled = true;

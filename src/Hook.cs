@@ -19,7 +19,7 @@ public class Hook : MonoBehaviour
     private bool isPressed = false;
     private bool isHookedIn = false;
 
-    Ball playerGO;
+    Ball playerBall;
     Rigidbody2D playerRB;
     Rigidbody2D movableHook;
     Transform playerPos;
@@ -28,7 +28,7 @@ public class Hook : MonoBehaviour
     {
         // Requires exactly one object tagged Player carrying Animator, Ball and Rigidbody2D.
         anim = GameObject.FindWithTag("Player").GetComponent<Animator>();
-        playerGO = GameObject.FindWithTag("Player").GetComponent<Ball>();
+        playerBall = GameObject.FindWithTag("Player").GetComponent<Ball>();
         playerRB = GameObject.FindWithTag("Player").GetComponent<Rigidbody2D>();
         playerPos = GameObject.FindWithTag("Player").GetComponent<Transform>();
         hookCollider = GetComponent<Collider2D>();
@@ -56,12 +56,12 @@ public class Hook : MonoBehaviour
         // physics.
         if (isHookedIn)
         {
-            playerGO.ReplacePlayerMovableHook(movableHook);
+            playerBall.ReplacePlayerMovableHook(movableHook);
             isHookedIn = false;
         }
 
         // Once the character is put back on the fixed hook, used hooks catch again.
-        if (playerGO.movingHook)
+        if (playerBall.movingHook)
         {
             HookReset();
         }
@@ -71,7 +71,7 @@ public class Hook : MonoBehaviour
     {
         isPressed = true;
         playerRB.isKinematic = true;
-        playerGO.movingHook = false;
+        playerBall.movingHook = false;
         anim.SetBool("isClicked", true);
         isHookedIn = false;
         GetComponent<SpringJoint2D>().enabled = true;
@@ -96,7 +96,7 @@ public class Hook : MonoBehaviour
 
         GetComponent<SpringJoint2D>().enabled = false;
         // Despite its name, PlayerEnable disables the Ball script.
-        playerGO.PlayerEnable();
+        playerBall.PlayerEnable();
         hookCollider.enabled = false;
         hookRenderer.color = hookColor;
     }
