@@ -15,10 +15,10 @@ public class pauseScript : MonoBehaviour
     void Start()
     {
         Button btnCont = continuar.GetComponent<Button>();
-        btnCont.onClick.AddListener(TaskOnClick);  //ADICIONAR FUNCAO AO BOTAO
+        btnCont.onClick.AddListener(OnContinuarClick);  //ADICIONAR FUNCAO AO BOTAO
 
         Button btnPause = pausar.GetComponent<Button>();
-        btnPause.onClick.AddListener(TaskOnClick2);  //ADICIONAR FUNCAO AO BOTAO
+        btnPause.onClick.AddListener(OnPausarClick);  //ADICIONAR FUNCAO AO BOTAO
 
         // isPause holds the next panel state, not whether the game is paused.
         isPause = true; //NÃO ESTAR PAUSADO;
@@ -34,7 +34,7 @@ public class pauseScript : MonoBehaviour
     /// Resume and pause each flip isPause and the pause button, so they must alternate to stay in
     /// step.
     /// </summary>
-    void TaskOnClick()
+    void OnContinuarClick()
     {
         Time.timeScale = 1;
         painel.SetActive(isPause);
@@ -42,7 +42,7 @@ public class pauseScript : MonoBehaviour
         pausar.interactable = !pausar.interactable;
     }
 
-    void TaskOnClick2()
+    void OnPausarClick()
     {
         Time.timeScale = 0;
         painel.SetActive(isPause);
