@@ -44,20 +44,20 @@ public class TimeCountingSystem : MonoBehaviour
 
             } else {
                 ulong diff = (ulong)DateTime.Now.Ticks - lastIncubatorOpen01;
-                ulong m = diff / TimeSpan.TicksPerMillisecond;
+                ulong msPassed = diff / TimeSpan.TicksPerMillisecond;
     
-                float secondsLeft = (msToWait - m) / 1000.0f;                                
+                float secondsLeft = (msToWait - msPassed) / 1000.0f;                                
 
 
-                string r = "";
+                string timeLeft = "";
 
                 secondsLeft -= (int)(secondsLeft / 3600) * 3600;
 
-                r += ((int)secondsLeft / 60).ToString("00") + "m ";
-                r += (secondsLeft % 60).ToString("00") + "s";
+                timeLeft += ((int)secondsLeft / 60).ToString("00") + "m ";
+                timeLeft += (secondsLeft % 60).ToString("00") + "s";
 
 
-                incubatorTimer01.text = r;
+                incubatorTimer01.text = timeLeft;
             }
         }
         
@@ -68,47 +68,47 @@ public class TimeCountingSystem : MonoBehaviour
                 
             } else {
                 ulong diff = (ulong)DateTime.Now.Ticks - lastIncubatorOpen02;
-                ulong m = diff / TimeSpan.TicksPerMillisecond;
+                ulong msPassed = diff / TimeSpan.TicksPerMillisecond;
     
-                float secondsLeft = (msToWait - m) / 1000.0f;                                
+                float secondsLeft = (msToWait - msPassed) / 1000.0f;                                
 
 
-                string r = "";
+                string timeLeft = "";
 
                 secondsLeft -= (int)(secondsLeft / 3600) * 3600;
 
-                r += ((int)secondsLeft / 60).ToString("00") + "m ";
-                r += (secondsLeft % 60).ToString("00") + "s";
+                timeLeft += ((int)secondsLeft / 60).ToString("00") + "m ";
+                timeLeft += (secondsLeft % 60).ToString("00") + "s";
 
 
-                incubatorTimer02.text = r;
+                incubatorTimer02.text = timeLeft;
             }
         }
 
     } //Update
 
     public void incubatorTrigger(int slot){
-        ulong tmp = (ulong)DateTime.Now.Ticks;
-        player.ChangeIncubatorTimer(tmp, slot);
+        ulong now = (ulong)DateTime.Now.Ticks;
+        player.ChangeIncubatorTimer(now, slot);
         player.SavePlayer();
         if(slot == 1) {
-            lastIncubatorOpen01 = tmp;
+            lastIncubatorOpen01 = now;
             incubatorButton01.interactable = false;
         }
         if(slot == 2) {
-            lastIncubatorOpen02 = tmp;
+            lastIncubatorOpen02 = now;
             incubatorButton02.interactable = false;
         }
     }
 
-    private bool isIncubatorReady(ulong lastChestOpen, Text chestTimer){
-        ulong diff = (ulong)DateTime.Now.Ticks - lastChestOpen;
-        ulong m = diff / TimeSpan.TicksPerMillisecond;
+    private bool isIncubatorReady(ulong lastIncubatorOpen, Text incubatorTimer){
+        ulong diff = (ulong)DateTime.Now.Ticks - lastIncubatorOpen;
+        ulong msPassed = diff / TimeSpan.TicksPerMillisecond;
     
-        float secondsLeft = (msToWait - m) / 1000.0f;  
+        float secondsLeft = (msToWait - msPassed) / 1000.0f;  
 
        if(secondsLeft < 0) {
-            chestTimer.text = "Pronto!";
+            incubatorTimer.text = "Pronto!";
             return true;
        } else {
             return false;
