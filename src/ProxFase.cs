@@ -27,14 +27,14 @@ public class ProxFase : MonoBehaviour
 
     public void onNextClick(){
 
-            int tmp = SceneManager.GetActiveScene().buildIndex;
+            int sceneIndex = SceneManager.GetActiveScene().buildIndex;
 
-        if(tmp == 17){
+        if(sceneIndex == 17){
             StartCoroutine(SceneToLoad(3));
 
         } else {
             //vai pra próxima fase na próxima cena
-            StartCoroutine(SceneToLoad(tmp + 1));
+            StartCoroutine(SceneToLoad(sceneIndex + 1));
         }
     }
 
