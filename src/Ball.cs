@@ -14,6 +14,7 @@ public class Ball : MonoBehaviour
 
     private bool isPressed = false;
     private bool isFollowing = false;
+    private bool isWaiting = false;
 
     public bool movingHook = false;
     
@@ -98,6 +99,7 @@ public class Ball : MonoBehaviour
     {
         yield return new WaitForSeconds(5);
 
+        isWaiting = false;
         ReplacePlayer();
     }
 
@@ -118,13 +120,14 @@ public class Ball : MonoBehaviour
     }
 
     /// <summary>
-    /// Fires every physics step while touching the floor, so a new 5 second wait starts each step
-    /// and several resets may follow.
+    /// Fires every physics step while touching the floor; the first starts a 5 second wait, then
+    /// one reset follows.
     /// </summary>
     void OnCollisionStay2D(Collision2D other) 
     {
-        if (other.gameObject.tag == "floor")
+        if (other.gameObject.tag == "floor" && !isWaiting)
         {
+            isWaiting = true;
             StartCoroutine(Wait());
         }
     }

@@ -53,6 +53,15 @@ public class SlingshotTests : EngineTest
             Assert.Equal(4f, sling.Position.x);
             Run(0.2f);
             Assert.Equal(-5f, sling.Position.x);
+
+            // Resting on the floor sends a touch every step, yet only one reset follows.
+            sling.ball.gameObject.SendMessage("OnCollisionStay2D", floor);
+            Run(0.5f);
+            sling.ball.gameObject.SendMessage("OnCollisionStay2D", floor);
+            Run(4.7f);
+            sling.ball.transform.position = new Vector3(4f, -3f, 0f);
+            Run(0.5f);
+            Assert.Equal(4f, sling.Position.x);
         }
     }
 
