@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -135,10 +136,13 @@ public class MenuTests : EngineTest
     }
 
     [Fact]
-    public void QuitEndsPlay()
+    public void QuitEndsTheGame()
     {
+        bool quit = false;
+        Action onQuit = () => quit = true;
+        Application.quitting += onQuit;
         Make<QuitButton>().Quit();
-        Assert.False(UnityEditor.EditorApplication.isPlaying);
-        UnityEditor.EditorApplication.isPlaying = true;
+        Application.quitting -= onQuit;
+        Assert.True(quit);
     }
 }

@@ -121,11 +121,3 @@ namespace UnityEngine.Audio
     {
     }
 }
-
-namespace UnityEditor
-{
-    public static class EditorApplication
-    {
-        public static bool isPlaying = true;
-    }
-}

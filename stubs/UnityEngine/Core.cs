@@ -101,6 +101,11 @@ namespace UnityEngine
                 return path;
             }
         }
+
+        // A built game ends here; the stand-in tells those who listen and lets the host go on.
+        public static event Action quitting;
+
+        public static void Quit() => quitting?.Invoke();
     }
 
     // Public fields, handed on to System.Text.Json.
